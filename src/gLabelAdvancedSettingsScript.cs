@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Start is empty, so this component adds no behaviour of its own.
+/// </summary>
+public class gLabelAdvancedSettingsScript : MonoBehaviour {
+
+	void Start () {
+	
+	}
+}
