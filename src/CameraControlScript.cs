@@ -102,7 +102,12 @@ public class CameraControlScript : MonoBehaviour
 
 	void Update()
 	{
-
+		// The rotation buttons turn the rig the way the slide area does, before their press is
+		// cleared.
+		if (gameCameraOn)
+		{
+			transform.Rotate(0, rotatePressed * rotationSpeed * Time.deltaTime * inverseCameraRotation, 0, Space.World);
+		}
 		rotatePressed =  0f;
 
 		// Yaw is negated into radians so cos/sin follow Unity's clockwise yaw; the 90° offset

@@ -17,7 +17,15 @@ public class CinemaEndFromAnimationEndFlagScript : MonoBehaviour {
 		if (CinemaRoot != null)
 		{
 			Destroy(CinemaRoot);
-			GameObject.Find("Panel-CinemaChatWindow").GetComponent<gPanelCinemaChatScript>().ForceHidePanel();
+			// The chat window of the current mode, as CinemaCommentWithAnimationFlagScript picks it.
+			if (GameObject.Find("PlayerPreferenceObject").GetComponent<GamePreferenceScript>().nowSurvivalMode)
+			{
+				GameObject.Find("Panel-CinemaChatWindowSV").GetComponent<gPanelCinemaChatScript>().ForceHidePanel();
+			}
+			else
+			{
+				GameObject.Find("Panel-CinemaChatWindow").GetComponent<gPanelCinemaChatScript>().ForceHidePanel();
+			}
 		}
 	}
 }

@@ -16,8 +16,8 @@ public class DestroyFromExpScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Start checks Z_Level; DestroyAirBlockObject checks Level and reports whether it removed this
-	/// object.
+	/// Start checks Z_Level; DestroyAirBlockObject checks the live level get_Level and reports whether
+	/// it removed this object.
 	/// </summary>
 	void DestroyAirBlockObjectIn()
 	{
@@ -39,7 +39,7 @@ public class DestroyFromExpScript : MonoBehaviour {
 		{
 			if(OpenLevel >= 0)
 			{
-				if(GP_Script.Level >= OpenLevel)
+				if(GP_Script.get_Level >= OpenLevel)
 				{
 					Destroy(gameObject);
 					return true;

@@ -116,17 +116,17 @@ public class DroppedItemPickedTriggerScript : MonoBehaviour {
             // Exp, Gold and Silver are added without any cap.
             if (TriggerType == TriggerEnumType.Exp)
             {
-                GP_Script.Z_Exp += AddValue;
+                GP_Script.get_Z_Exp += AddValue;
             }
 			
             if (TriggerType == TriggerEnumType.Gold)
             {
-                GP_Script.Gold += AddValue;
+                GP_Script.get_Gold += AddValue;
             }
 			
 			if (TriggerType == TriggerEnumType.Silver)
             {
-                GP_Script.Silver += AddValue;
+                GP_Script.get_Silver += AddValue;
             }
 			
 			

@@ -110,6 +110,8 @@ public class StagePreferenceScript : MonoBehaviour {
 		GP_Script.PlayerWeaponStyle = 0;
 		
 		GP_Script.BulletCount_CanFireNext = true;
+		GP_Script.BulletCount_Empty = false;
+		GP_Script.BulletCount_Reloading = false;
 		
 		ItemGetCode = GP_Script.CurrentStage_ItemPickedCode;
 							

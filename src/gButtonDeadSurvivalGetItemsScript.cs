@@ -27,6 +27,7 @@ public class gButtonDeadSurvivalGetItemsScript : MonoBehaviour
         }
         
         GP_Script.Z_Money -= GoldValue;
+        GP_Script.saveAllDataWithoutStage();
 
         // The panel is hidden by moving it far below the view. The root menu is brought to the
         // origin before ShowMisson runs.

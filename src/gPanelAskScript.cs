@@ -61,6 +61,9 @@ public class gPanelAskScript : MonoBehaviour
 	
 	public void loadData (string LevelSceneName , string LevelComment , GameObject FromObject){
 		CheckPlayCanNumber();
+		// The plays label follows the count while the panel is up; a new load restarts its loop.
+		StopCoroutine("CheckCanPlayStatus");
+		StartCoroutine("CheckCanPlayStatus");
 		LevelName = LevelSceneName;
 		// The texture is found by scene name under Resources; a missing asset gives a null
 		// texture.

@@ -10,7 +10,7 @@ public class gPanelInGameRootMenuScript : MonoBehaviour {
 	/// Asks each of the three top panels to reset its UI position.
 	/// </summary>
 	public void resetPosition(){
-		PanelTopCenter.GetComponent<gInitPositionTopRightScript>().resetUI();
+		PanelTopCenter.GetComponent<gInitPositionTopCenterScript>().resetUI();
 		PanelTopLeft.GetComponent<gInitPositionTopLeftScript>().resetUI();
 		PanelTopRigth.GetComponent<gInitPositionTopRightScript>().resetUI();
 	}

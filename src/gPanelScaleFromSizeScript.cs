@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using TouchScript.Gestures;
 
 /// <summary>
 /// Scales uniformly by screen width over widthReferenceValue, with the width capped at

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TouchScript.Gestures;
 
 /// <summary>
 /// Holds references to three buy panels and has no behaviour of its own.

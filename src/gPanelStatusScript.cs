@@ -1,5 +1,4 @@
 using UnityEngine;
-using TouchScript.Gestures;
 
 /// <summary>
 /// Marks a weapon panel as unlocked when the saved properties of the weapon named by WeaponCode

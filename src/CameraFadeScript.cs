@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Screen fader on the GUI camera. alpha 1 is black, 0 is clear; it moves toward the target
+/// over FadeTime seconds.
+/// </summary>
+public class CameraFadeScript : MonoBehaviour {
+
+	public float FadeTime = 0.5f;
+	public float alpha = 0f;
+
+	private float targetAlpha = 0f;
+
+	public void fadeGoToBlack(){
+		targetAlpha = 1f;
+	}
+
+	public void fadeGoToClear(){
+		targetAlpha = 0f;
+	}
+
+	void Update(){
+		if(FadeTime <= 0f){
+			alpha = targetAlpha;
+			return;
+		}
+		alpha = Mathf.MoveTowards(alpha, targetAlpha, Time.deltaTime / FadeTime);
+	}
+}
