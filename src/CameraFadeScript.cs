@@ -20,10 +20,6 @@ public class CameraFadeScript : MonoBehaviour {
 	}
 
 	void Update(){
-		if(FadeTime <= 0f){
-			alpha = targetAlpha;
-			return;
-		}
 		alpha = Mathf.MoveTowards(alpha, targetAlpha, Time.deltaTime / FadeTime);
 	}
 }

@@ -20,8 +20,6 @@ public class CustomAdvertisementMangerScript : MonoBehaviour {
 	}
 
 	public void HideAdvertisementObject(){
-		if(BannerObject != null){
-			BannerObject.SetActive(false);
-		}
+		BannerObject.SetActive(false);
 	}
 }

@@ -27,9 +27,6 @@ public class EnemyScript : MonoBehaviour {
 			Health = 0;
 		}
 
-		if(GP_Script == null){
-			GP_Script = GameObject.Find("PlayerPreferenceObject").GetComponent<GamePreferenceScript>();
-		}
 		if(GP_Script.PlayerAttackTarget == gameObject){
 			GP_Script.TargetEnemyHealth = Health;
 		}

@@ -202,10 +202,8 @@ public class GamePreferenceScript : MonoBehaviour {
 		Config_CameraInvert = LoadBool("Config_CameraInvert", false);
 		hideIntroMessage = LoadBool("hideIntroMessage", true);
 
-		// A missing or unreadable time starts the refill interval now.
-		if (!long.TryParse(PlayerPrefs.GetString(RefillTimeKey, string.Empty), out playRefillTime)) {
-			playRefillTime = System.DateTime.Now.Ticks;
-		}
+		// A first run starts the refill interval now.
+		playRefillTime = long.Parse(PlayerPrefs.GetString(RefillTimeKey, System.DateTime.Now.Ticks.ToString()));
 
 		WeaponData(false);
 
@@ -225,17 +223,16 @@ public class GamePreferenceScript : MonoBehaviour {
 	}
 
 	private void StageClear () {
-		GameObject levelRoot = GameObject.Find("Level_Root_Object");
-		if (levelRoot != null) {
-			StagePreferenceScript stage = levelRoot.GetComponent<StagePreferenceScript>();
-			if (nowSurvivalMode) {
-				stage.SetDataToGamePreferenceSV();
-			} else {
-				stage.SetDataToGamePreference();
-			}
+		StagePreferenceScript stage = GameObject.Find("Level_Root_Object").GetComponent<StagePreferenceScript>();
+		if (nowSurvivalMode) {
+			stage.SetDataToGamePreferenceSV();
+		} else {
+			stage.SetDataToGamePreference();
 		}
 
-		SaveStageStatus();
+		PlayerPrefs.SetString(CurrentStage_StageCode, CurrentStage_ItemPickedCode + "|"
+			+ CurrentStage_BestClearTime.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + "|"
+			+ CurrentStage_ClearGrade.ToString());
 
 		if (StageUnlockLevel < CurrentStageLevel) {
 			StageUnlockLevel = CurrentStageLevel;
@@ -244,11 +241,9 @@ public class GamePreferenceScript : MonoBehaviour {
 		canDecreaseTimer = false;
 
 		GameObject resultPanel = GameObject.Find("Panel-Result");
-		if (resultPanel != null) {
-			resultPanel.transform.localPosition = Vector3.zero;
-			resultPanel.GetComponent<gPanelAnimationCountScript>().StartAnimationLabelText();
-			resultPanel.GetComponent<gPanelGoldIconControlScript>().setGoldIconValue(CurrentStage_ClearGrade);
-		}
+		resultPanel.transform.localPosition = Vector3.zero;
+		resultPanel.GetComponent<gPanelAnimationCountScript>().StartAnimationLabelText();
+		resultPanel.GetComponent<gPanelGoldIconControlScript>().setGoldIconValue(CurrentStage_ClearGrade);
 
 		// After the result panel, which reads the get_* values before they are cleared.
 		KeepRunGains();
@@ -261,10 +256,7 @@ public class GamePreferenceScript : MonoBehaviour {
 		Z_Total_Exp += get_Z_Exp;
 		Z_Exp = Z_Total_Exp;
 
-		LevelListScript levelList = GetComponent<LevelListScript>();
-		if (levelList != null) {
-			Z_Level = levelList.getLevel(Z_Total_Exp);
-		}
+		Z_Level = GetComponent<LevelListScript>().getLevel(Z_Total_Exp);
 
 		// Same total as the result panel: 1000 silver make one gold.
 		Z_Money += get_Silver / 1000 + get_Gold;
@@ -276,44 +268,13 @@ public class GamePreferenceScript : MonoBehaviour {
 
 	/// <summary>
 	/// Reads the record of a stage, "ITEMCODE|BESTTIME|GRADE" under the stage code. A stage with no
-	/// record has no items picked, no best time and grade 0.
+	/// record has no items picked, a best time that any clear beats, and grade 0.
 	/// </summary>
 	public void loadStageStatus (string stageCode) {
-		// Called at every stage start, right before the ammo is refilled: flags a previous run
-		// left behind (death, empty, a reload cut short by quitting) must not carry over.
-		PlayerDyNow = false;
-		BulletCount_Empty = false;
-		BulletCount_Reloading = false;
-
-		CurrentStage_ItemPickedCode = NoStageItems;
-		CurrentStage_BestClearTime = float.MaxValue;
-		CurrentStage_ClearGrade = 0;
-
-		string record = PlayerPrefs.GetString(stageCode, string.Empty);
-		string[] parts = record.Split('|');
-		if (parts.Length < 3) {
-			return;
-		}
-
-		float bestTime;
-		int grade;
-		if (float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out bestTime)
-			&& int.TryParse(parts[2], out grade)) {
-			CurrentStage_ItemPickedCode = parts[0];
-			CurrentStage_BestClearTime = bestTime;
-			CurrentStage_ClearGrade = grade;
-		}
-	}
-
-	private void SaveStageStatus () {
-		if (CurrentStage_StageCode == string.Empty) {
-			return;
-		}
-
-		string record = CurrentStage_ItemPickedCode + "|"
-			+ CurrentStage_BestClearTime.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + "|"
-			+ CurrentStage_ClearGrade.ToString();
-		PlayerPrefs.SetString(CurrentStage_StageCode, record);
+		string[] record = PlayerPrefs.GetString(stageCode, NoStageItems + "|" + float.MaxValue.ToString("R", System.Globalization.CultureInfo.InvariantCulture) + "|0").Split('|');
+		CurrentStage_ItemPickedCode = record[0];
+		CurrentStage_BestClearTime = float.Parse(record[1], System.Globalization.CultureInfo.InvariantCulture);
+		CurrentStage_ClearGrade = int.Parse(record[2]);
 	}
 
 	/// <summary>
@@ -362,11 +323,10 @@ public class GamePreferenceScript : MonoBehaviour {
 
 		KeepRunGains();
 
-		DestroyIfFound(GameObject.Find("Level_Root_Object"));
-		DestroyIfFound(GameObject.Find("CameraRoot"));
-		DestroyIfFound(GameObject.Find("Jeff_Prefab"));
-		DestroyIfFound(HUDRoot);
-		HUDRoot = null;
+		Destroy(GameObject.Find("Level_Root_Object"));
+		Destroy(GameObject.Find("CameraRoot"));
+		Destroy(GameObject.Find("Jeff_Prefab"));
+		Destroy(HUDRoot);
 
 		saveAllDataWithoutStage();
 	}
@@ -388,11 +348,6 @@ public class GamePreferenceScript : MonoBehaviour {
 		if (PlayerCanPlay_Current >= PlayerCanPlay_Max) {
 			playRefillTime = now;
 			return 0;
-		}
-
-		// A clock set back before the interval start restarts the interval.
-		if (now < playRefillTime) {
-			playRefillTime = now;
 		}
 
 		long refills = (now - playRefillTime) / interval;
@@ -439,22 +394,13 @@ public class GamePreferenceScript : MonoBehaviour {
 		TargetUniqueName = uniqueName;
 		saveAllDataWithoutStage();
 
-		DestroyIfFound(GameObject.Find("Level_Root_Object"));
+		Destroy(GameObject.Find("Level_Root_Object"));
 
 		Application.LoadLevelAdditiveAsync(levelName);
 	}
 
 	public void HideAdvertisementBar () {
-		GameObject adObject = GameObject.Find("AdMob_GameObject");
-		if (adObject != null) {
-			adObject.GetComponent<CustomAdvertisementMangerScript>().HideAdvertisementObject();
-		}
-	}
-
-	private void DestroyIfFound (GameObject target) {
-		if (target != null) {
-			Destroy(target);
-		}
+		GameObject.Find("AdMob_GameObject").GetComponent<CustomAdvertisementMangerScript>().HideAdvertisementObject();
 	}
 
 	// Loads (save false) or saves (save true) all 67 weapon arrays, each under its field name.
@@ -532,7 +478,7 @@ public class GamePreferenceScript : MonoBehaviour {
 	}
 
 	// Stored as the ints joined by "_". Loading copies into the existing array, so the field keeps
-	// its reference; missing or unreadable entries keep their starting value.
+	// its reference; a first run keeps the starting values.
 	private void WeaponEntry (bool save, string key, int[] values) {
 		if (save) {
 			string line = string.Empty;
@@ -550,12 +496,9 @@ public class GamePreferenceScript : MonoBehaviour {
 			return;
 		}
 
-		string[] parts = PlayerPrefs.GetString(key, string.Empty).Split('_');
-		for (int i = 0; i < values.Length && i < parts.Length; i++) {
-			int value;
-			if (int.TryParse(parts[i], out value)) {
-				values[i] = value;
-			}
+		string[] parts = PlayerPrefs.GetString(key).Split('_');
+		for (int i = 0; i < values.Length; i++) {
+			values[i] = int.Parse(parts[i]);
 		}
 	}
 
@@ -576,14 +519,7 @@ public class GamePreferenceScript : MonoBehaviour {
 			+ "|EXP:" + Z_Total_Exp
 			+ "|LV:" + Z_Level;
 
-		ViewSaveAndLoadDataLine viewLine = debugView.GetComponent<ViewSaveAndLoadDataLine>();
-		if (viewLine != null) {
-			viewLine.StartViewLine(line, saveMode);
-		}
-
-		gDebugSaveLoadCheckScript checkView = debugView.GetComponent<gDebugSaveLoadCheckScript>();
-		if (checkView != null) {
-			checkView.runDebugView();
-		}
+		debugView.GetComponent<ViewSaveAndLoadDataLine>().StartViewLine(line, saveMode);
+		debugView.GetComponent<gDebugSaveLoadCheckScript>().runDebugView();
 	}
 }

@@ -10,8 +10,6 @@ public class gButtonAskCancelScript : MonoBehaviour {
 
 	void OnClick(){
 		MyParentPanel.transform.localPosition = new Vector3(0f, -2000f, 0f);
-		if(ReturnPanel != null){
-			ReturnPanel.transform.localPosition = Vector3.zero;
-		}
+		ReturnPanel.transform.localPosition = Vector3.zero;
 	}
 }

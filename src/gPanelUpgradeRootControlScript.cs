@@ -28,8 +28,6 @@ public class gPanelUpgradeRootControlScript : MonoBehaviour {
 
 	public void ReturnToUpgradePanel(){
 		AskPanel.transform.localPosition = new Vector3(0f, -2000f, 0f);
-		if(typeRoot != null){
-			typeRoot.transform.localPosition = Vector3.zero;
-		}
+		typeRoot.transform.localPosition = Vector3.zero;
 	}
 }

@@ -6,28 +6,18 @@ using UnityEngine;
 /// </summary>
 public class gPanelWeaponChangeRootScript : MonoBehaviour {
 
-	private Transform[] children;
 	private Vector3[] startPositions;
 
 	void Start(){
-		children = new Transform[transform.childCount];
 		startPositions = new Vector3[transform.childCount];
-		int i = 0;
-		foreach(Transform child in transform){
-			children[i] = child;
-			startPositions[i] = child.localPosition;
-			i++;
+		for(int i = 0; i < transform.childCount; i++){
+			startPositions[i] = transform.GetChild(i).localPosition;
 		}
 	}
 
 	public void InitializePosition(){
-		if(children == null){
-			return;
-		}
-		for(int i = 0; i < children.Length; i++){
-			if(children[i] != null){
-				children[i].localPosition = startPositions[i];
-			}
+		for(int i = 0; i < startPositions.Length; i++){
+			transform.GetChild(i).localPosition = startPositions[i];
 		}
 	}
 }

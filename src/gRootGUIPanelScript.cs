@@ -8,6 +8,13 @@ using System.Collections;
 public class gRootGUIPanelScript : MonoBehaviour {
 
 	/// <summary>
+	/// The menu first shows the loaded game state.
+	/// </summary>
+	void Start(){
+		reloadAll();
+	}
+
+	/// <summary>
 	/// Moves every direct child panel off screen.
 	/// </summary>
 	public void HideAllPanel(){

@@ -11,10 +11,6 @@ public class modifyJoystick : MonoBehaviour {
 	void Update(){
 		position = Vector2.zero;
 
-		if(Input.touchCount <= 0){
-			return;
-		}
-
 		foreach(Touch T in Input.touches){
 			if(guiTexture.HitTest(T.position)){
 				// The GUITexture position is a screen fraction, so it is scaled to pixels and
@@ -23,14 +19,8 @@ public class modifyJoystick : MonoBehaviour {
 				float centerX = (Screen.width * transform.localPosition.x) + inset.x + (inset.width * 0.5f);
 				float centerY = (Screen.height * transform.localPosition.y) + inset.y + (inset.height * 0.5f);
 
-				float x = 0f;
-				float y = 0f;
-				if(inset.width > 0f){
-					x = (T.position.x - centerX) / (inset.width * 0.5f);
-				}
-				if(inset.height > 0f){
-					y = (T.position.y - centerY) / (inset.height * 0.5f);
-				}
+				float x = (T.position.x - centerX) / (inset.width * 0.5f);
+				float y = (T.position.y - centerY) / (inset.height * 0.5f);
 				position = new Vector2(Mathf.Clamp(x, -1f, 1f), Mathf.Clamp(y, -1f, 1f));
 				break;
 			}
