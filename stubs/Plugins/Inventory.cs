@@ -87,11 +87,11 @@ public class InvDatabase : MonoBehaviour
 
 		foreach (InvDatabase db in list)
 		{
-			if (db.databaseID != dbID || db.items == null) continue;
+			if (db.databaseID != dbID) continue;
 
 			foreach (InvBaseItem item in db.items)
 			{
-				if (item != null && item.id16 == id16) return item;
+				if (item.id16 == id16) return item;
 			}
 		}
 		return null;
@@ -107,7 +107,7 @@ public class InvEquipment : MonoBehaviour
 	// a slot is not equipped and is returned.
 	public InvGameItem Equip(InvGameItem item)
 	{
-		if (item == null || item.baseItem == null || item.baseItem.slot == InvBaseItem.Slot.None) return item;
+		if (item.baseItem.slot == InvBaseItem.Slot.None) return item;
 
 		int index = (int)item.baseItem.slot;
 		InvGameItem previous = equippedItems[index];

@@ -7,7 +7,7 @@ public class UIWidget : MonoBehaviour
 
 public class UILabel : UIWidget
 {
-	public string text;
+	public string text = "";
 }
 
 public class UISprite : UIWidget
