@@ -184,7 +184,7 @@ public static class Scenes
 		Button<gButtonQuitApplicationScript>("Button-QuitApp", startMenu, null);
 		GameObject title = Obj("Panel-Title", story, 0, 0, -10);
 		Add<gPanelShakeTitleScript>(Label("Label-Title", title, "TITLE"));
-		Button<gButtonPlayWithCinemaScript>("Button-Play", title, b => { b.MyParentPanel = title; b.NextPanel = start; b.CinemaSceneName = "cinema_intro"; b.CinemaLevel = 1; });
+		Button<gButtonPlayWithCinemaScript>("Button-Play", start, b => { b.MyParentPanel = title; b.NextPanel = start; b.CinemaSceneName = "cinema_intro"; b.CinemaLevel = 1; });
 	}
 
 	/// <summary>One UI root: the menu with its tabs, the mission ask and loadout, cautions, and the in-game panels.</summary>
@@ -437,7 +437,7 @@ public static class Scenes
 		Button<gButtonQuitInGameScript>("Button-QuitStage", pause, b => { b.MyParentPanel = pause; b.RootPanelGameObject = root; b.RootMenuPanel = menu; });
 		Add<gPanelPauseMenuRootScript>(pause, p => p.TargetInGamePanel = game);
 
-		GameObject chat = Obj("Panel-CharacterChat", root);
+		GameObject chat = Obj("Panel-CharacterChat", game);
 		Anim(chat, "ChatWindowArrive", "ChatWindowHide");
 		Add<gPanelChatControlScript>(chat, c => c.TextLineView = Label("Label-Chat", chat));
 		Button<gButtonSendNextSentenceScript>("Button-NextSentence", chat, b => b.TargetChatPanel = chat);
@@ -528,7 +528,10 @@ public static class Scenes
 		Obj("GeneratePoint", spawn, 0, 0, 6);
 		Add<PawnGeneraterFromTriggerScript>(spawn, p => { p.GenerateArea = new Vector2(2, 2); p.EnemyPrefab = new[] { zombiePrefab, zombiePrefab }; });
 		GameObject key = Obj("Key-Item", level, 0, -50, 0), exit = Obj("Exit-Sign", level, 0, -50, 0);
-		Add<PawnGeneraterFromListTriggerScript>(Obj("Trigger-List", level, 0, 1, 16), p => { p.PawnObject = key; p.TriggerObjects = new[] { item1, item2 }; p.MessageOn = true; p.MessageSentence = "You have both keys.|The gate can open."; });
+		GameObject switch1 = Trigger("Switch-1", level, -9, 8), switch2 = Trigger("Switch-2", level, 9, 8);
+		Add<TriggerStatusScript>(switch1);
+		Add<TriggerStatusScript>(switch2);
+		Add<PawnGeneraterFromListTriggerScript>(Obj("Trigger-List", level, 0, 1, 16), p => { p.PawnObject = key; p.TriggerObjects = new[] { switch1, switch2 }; p.MessageOn = true; p.MessageSentence = "Both switches are on.|The key is out."; });
 		Add<EnemeyDeadTriggerScript>(Obj("Trigger-EnemyDead", level, 2, 1, 30), e => { e.LookEnemeyList = new[] { z1, z2 }; e.PawnObject = exit; });
 		GameObject barricade = Obj("Barricade", level, 0, 1, 33);
 		Add<Renderer>(barricade);

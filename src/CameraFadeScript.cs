@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Screen fader on the GUI camera. alpha 1 is black, 0 is clear; it moves toward the target
-/// over FadeTime seconds.
+/// Screen fader on the GUI camera. alpha 1 is black, 0 is clear: it goes black at once, so a
+/// level loads unseen, and fades back to clear over FadeTime seconds.
 /// </summary>
 public class CameraFadeScript : MonoBehaviour {
 
@@ -12,6 +12,7 @@ public class CameraFadeScript : MonoBehaviour {
 	private float targetAlpha = 0f;
 
 	public void fadeGoToBlack(){
+		alpha = 1f;
 		targetAlpha = 1f;
 	}
 

@@ -111,6 +111,8 @@ public class DroppedItemPickedTriggerScript : MonoBehaviour {
 						PlayerScript.PreBulletCarry = PlayerScript.preData_MaxNumber - PlayerScript.preData_RemainNumber;
 					}
 				}
+				// Picked-up rounds end the out-of-ammo state, so the gun fires and reloads again.
+				GP_Script.BulletCount_Empty = false;
 			}
             
             // Exp, Gold and Silver are added without any cap.

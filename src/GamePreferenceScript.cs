@@ -236,6 +236,8 @@ public class GamePreferenceScript : MonoBehaviour {
 
 		if (StageUnlockLevel < CurrentStageLevel) {
 			StageUnlockLevel = CurrentStageLevel;
+			// The story menu draws its mission buttons again against the new unlock level.
+			GameObject.Find("RootPanel").GetComponent<gRootGUIPanelScript>().reloadAll();
 		}
 
 		canDecreaseTimer = false;

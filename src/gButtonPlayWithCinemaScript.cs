@@ -54,6 +54,8 @@ public class gButtonPlayWithCinemaScript : MonoBehaviour
 		{
 			GP_Script.StageUnlockLevel = 101;
 			GP_Script.saveAllDataWithoutStage();
+			// The mission buttons are drawn again against the new unlock level.
+			GameObject.Find("RootPanel").GetComponent<gRootGUIPanelScript>().reloadAll();
 		}
 
 		// Runs only while CinemaPlayLevel is below CinemaLevel; after that, a click only destroys
