@@ -194,7 +194,8 @@ public static class Scenes
 		GameObject root = Obj(name, parent);
 		Add<gRootGUIPanelScript>(root);
 
-		GameObject menu = Panel("Panel-MenuRoot", root);
+		GameObject menu = Obj("Panel-MenuRoot", root, 0, -2000);
+		Add<UIPanel>(menu);
 		Add<gPanelScaleFromSizeScript>(menu, s => s.LimitedMaxScale = true);
 		GameObject back = Obj("Panel-Background", menu);
 		GameObject missions = Obj("Panel-Mission", menu, 0, 0, 200);
@@ -300,8 +301,9 @@ public static class Scenes
 		Add<gLabelAdvancedSettingsScript>(Label("Label-Advanced", config, "ADVANCED"));
 		Add<gLabelDebugViewLogScript>(Label("Label-DebugLog", config));
 		Button<nguiTestScript_A>("Button-NguiTest", config, null);
-		foreach (int code in new[] { -1, 10, 20, 30, 40, 50 })
-			Button<gDebugSuperScript>("Button-Debug" + code, config, d => d.Code = code);
+		if (!sv)
+			foreach (int code in new[] { -1, 10, 20, 30, 40, 50 })
+				Button<gDebugSuperScript>("Button-Debug" + code, config, d => d.Code = code);
 
 		// Cautions: too little gold or the upper limit; no plays left.
 		GameObject caution = Obj("Panel-CannotUpgrade" + SV, root, 0, 0, 200);

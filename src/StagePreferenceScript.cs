@@ -124,7 +124,8 @@ public class StagePreferenceScript : MonoBehaviour {
 		
 		GP_Script.saveAllDataWithoutStage();
 		
-		if(introMessageOn)
+		// Survival shows its intro once, from SetCameraRootToPoint.
+		if(introMessageOn && !GP_Script.nowSurvivalMode)
 		{
 		  StartCoroutine("introMessageShow");	
 		}
