@@ -23,6 +23,10 @@ public class gPanelUpgradeRootControlScript : MonoBehaviour {
 
 	public void PayAndReturnToUpgradePanel(){
 		askingButton.GetComponent<gButtonUpgradeGoToAskScript>().PayMoneyAndUpgrade();
+		// The player stat panel shows the new values.
+		foreach(gPanelJeffUpgradeControlListScript S in GetComponentsInChildren<gPanelJeffUpgradeControlListScript>()){
+			S.resetValue();
+		}
 		ReturnToUpgradePanel();
 	}
 
