@@ -55,21 +55,9 @@ public class ExtrasTests : GameTest
 	}
 
 	[Fact]
-	public void TheCutSceneSilencesTheMusicAndPlaysItsEffectAndTheStagePlaysShotsAndSteps()
+	public void TheStagePlaysTheMuzzleSoundOnAShotAndFootstepsOnTheMoveClip()
 	{
-		Step(2);
-		GameObject pref = Find("PlayerPreferenceObject");
-		pref.GetComponent<AudioSource>().Play();
-		Click("Button-Play");
-		Step(130);
-		Assert.False(pref.GetComponent<AudioSource>().isPlaying);
-		Assert.False(pref.GetComponent<AudioListener>().enabled);
-		Assert.Equal("Scream", Find("Cinema_Root_Object").GetComponent<AudioSource>().lastPlayed.name);
-		Step(370);
-		Click("Button-Continue");
-		Click("Button-Story");
-		Step(150);
-		Click("Tab-Mission");
+		ToMissions();
 		StartMission();
 		Run("tap 480 377", "step 30");
 		Assert.Equal("Handgun_P226-shot", Find("Handgun_P226(Clone)").GetComponent<AudioSource>().lastPlayed.name);

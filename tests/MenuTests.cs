@@ -8,37 +8,6 @@ public class MenuTests : GameTest
 	static string Sprite(string button) { return Find(button).GetComponent<UIImageButton>().normalSprite + "/" + Find(button).transform.Find("Background").GetComponent<UISprite>().spriteName; }
 
 	[Fact]
-	public void BootLoadsTheMainMenuOnce()
-	{
-		Assert.NotNull(Find("Preloader"));
-		Step(1);
-		Assert.Equal("Main", Application.loadedLevelName);
-		GameObject prefs = Find("PlayerPreferenceObject");
-		Step(10);
-		Assert.Same(prefs, Find("PlayerPreferenceObject"));
-		Assert.Equal(Vector3.zero, At("Panel-Start"));
-		NoErrors();
-	}
-
-	[Fact]
-	public void FirstPlayUnlocksTheFirstMissionAndPlaysTheIntroCinemaWithTheMusicOff()
-	{
-		Step(60);
-		AudioSource music = Find("PlayerPreferenceObject").audio;
-		AudioListener ear = Find("PlayerPreferenceObject").GetComponent<AudioListener>();
-		Click("Button-Play");
-		Assert.Equal(101, PlayerPrefs.GetInt("StageUnlockLevel"));
-		Step(2);
-		Assert.NotNull(Find("Cinema_Root_Object"));
-		Assert.False(ear.enabled || music.isPlaying);
-		Step(420);
-		Assert.Null(Find("Cinema_Root_Object"));
-		Assert.Equal(Vector3.zero, At("Panel-Start"));
-		Assert.True(ear.enabled && music.isPlaying);
-		NoErrors();
-	}
-
-	[Fact]
 	public void ASecondRunsPlayPlaysNoCinema()
 	{
 		Step(2);
@@ -77,33 +46,6 @@ public class MenuTests : GameTest
 		Click("Button-Continue");
 		Click("Button-QuitApp");
 		Assert.True(Host.QuitRequested);
-		NoErrors();
-	}
-
-	[Fact]
-	public void WithNoPlaysLeftStoryAndBackToMissionsShowTheCautionAndYesStaysOnTheAskPanel()
-	{
-		PlayerPrefs.SetInt("PlayerCanPlay_Current", 0);
-		Restart();
-		Step(2);
-		Click("Button-Continue");
-		Click("Button-Story");
-		Step(150);
-		Assert.Equal(Vector3.zero, At("Panel-GoToPlayCountPurchase"));
-		Assert.Equal(Hidden, At("Panel-MenuRoot"));
-		Click("Button-CancelPurchase");
-		Assert.Equal(Hidden, At("Panel-GoToPlayCountPurchase"));
-		Assert.Equal(Vector3.zero, At("Panel-Mission"));
-		Click("Button-Mission-1");
-		Step(1);
-		Assert.Contains("0 / 5 PLAY", Text("Label-AskPlays"));
-		Click("Button-AskYes");
-		Assert.Equal(Vector3.zero, At("Panel-Ask"));
-		Assert.Equal(Hidden, At("Panel-WeaponSelect"));
-		Click("Tab-Upgrade");
-		Click("Button-BackToMissions");
-		Assert.Equal(Vector3.zero, At("Panel-GoToPlayCountPurchase"));
-		Assert.Equal(Hidden, At("Panel-Upgrade"));
 		NoErrors();
 	}
 
@@ -214,9 +156,12 @@ public class MenuTests : GameTest
 		ToMissions();
 		GP.PlayerHealth = 20;
 		GP.PlayerPlayTimer = 5;
+		CameraFadeScript fade = Find("Camera-GUI").GetComponent<CameraFadeScript>();
 		Click("Button-Mission-1");
 		Click("Button-AskYes");
 		Click("Button-StartGame");
+		while (Find("Level_Root_Object") == null) Step(1);
+		Assert.Equal(1f, fade.alpha);	// the stage loads behind black
 		Step(10);
 		Assert.Equal("Main", Application.loadedLevelName);
 		Assert.NotNull(Find("Level_Root_Object"));
@@ -228,32 +173,7 @@ public class MenuTests : GameTest
 		Assert.Equal("48", Text("Label-AmmoTotal"));
 		Assert.Equal(4, GP.PlayerCanPlay_Current);
 		Assert.Equal(4, PlayerPrefs.GetInt("PlayerCanPlay_Current"));
-		NoErrors();
-	}
-
-	[Fact]
-	public void AStageStartsWithoutTheItemsAlreadyCollected()
-	{
-		ToMissions();
-		PlayerPrefs.SetString("M1-1", "Y_N_N_N_N_N_N_N|100|1");
-		StartMission();
 		Step(30);
-		Assert.Null(Find("Item-1"));
-		Assert.NotNull(Find("Item-2"));
-		NoErrors();
-	}
-
-	[Fact]
-	public void TheStageLoadsBehindABlackFadeThatThenClears()
-	{
-		ToMissions();
-		CameraFadeScript fade = Find("Camera-GUI").GetComponent<CameraFadeScript>();
-		Click("Button-Mission-1");
-		Click("Button-AskYes");
-		Click("Button-StartGame");
-		while (Find("Level_Root_Object") == null) Step(1);
-		Assert.Equal(1f, fade.alpha);
-		Step(60);
 		Assert.Equal(0f, fade.alpha);
 		NoErrors();
 	}

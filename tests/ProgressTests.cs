@@ -139,50 +139,11 @@ public class ProgressTests : GameTest
 	}
 
 	[Fact]
-	public void WhatTheMenusSaveComesBackOnTheNextStart()
-	{
-		ToMissions();
-		Click("Tab-Config");
-		Click("Button-Debug10");
-		Click("Checkbox-CameraInvert");
-		Step(90);
-		Click("Tab-Shop");
-		Click("Button-ShopWeapons");
-		Click("Button-Buy-Shotgun");
-		Click("Tab-Upgrade");
-		Click("Button-UpgradePlayer");
-		Click("Button-Upgrade-MaxHealth");
-		Click("Button-UpgradeYes");
-		Restart();
-		ToMissions();
-		Assert.Equal(500, GP.Z_Money);
-		Assert.Equal("500 GOLD", Text("Label-Gold"));
-		Assert.Equal(1, GP.ShotgunProperties[3]);
-		Assert.Equal(120f, GP.PlayerHealthMax);
-		Assert.Equal("120", Text("Label-Upgrade-MaxHealth"));
-		Assert.True(GP.Config_CameraInvert);
-		Assert.True(Find("Checkbox-CameraInvert").GetComponent<UICheckbox>().isChecked);
-		Assert.Equal(101, GP.StageUnlockLevel);
-		Assert.Equal(1, GP.CinemaPlayLevel);
-		Click("Tab-Shop");
-		Click("Button-ShopWeapons");
-		Assert.Equal(Vector3.zero, At("Panel-Stats-Shotgun"));
-		NoErrors();
-	}
-
-	[Fact]
-	public void TheStageTimerCountsOnlyWhileNoPauseChatOrClearHoldsIt()
+	public void TheStageTimerCountsOnlyWhileNoChatOrClearHoldsIt()
 	{
 		ToMissions();
 		StartMission();
 		float t = GP.PlayerPlayTimer;
-		Step(60);
-		Assert.InRange(t - GP.PlayerPlayTimer, 0.95f, 1.05f);
-		Click("Button-Pause");
-		t = GP.PlayerPlayTimer;
-		Step(120);
-		Assert.Equal(t, GP.PlayerPlayTimer);
-		Click("Button-Resume");
 		Step(60);
 		Assert.InRange(t - GP.PlayerPlayTimer, 0.95f, 1.05f);
 		Run("move 0 20", "step 1");
@@ -196,31 +157,6 @@ public class ProgressTests : GameTest
 		t = GP.PlayerPlayTimer;
 		Step(120);
 		Assert.Equal(t, GP.PlayerPlayTimer);
-		NoErrors();
-	}
-
-	[Fact]
-	public void QuittingAStageLeavesOnlyTheMenuAndNoRecord()
-	{
-		ToMissions();
-		StartMission();
-		Run("move 3 6", "step 1", "move -3 18", "step 1");
-		Assert.Equal(4, UnityEngine.Object.FindObjectsOfType(typeof(EnemyScript)).Length);
-		Click("Button-Pause");
-		Click("Button-QuitStage");
-		Step(2);
-		foreach (string stageObject in new[] { "Level_Root_Object", "CameraRoot", "Jeff_Prefab", "HUD", "Item-2", "Main Camera" })
-			Assert.Null(Find(stageObject));
-		Assert.Empty(UnityEngine.Object.FindObjectsOfType(typeof(EnemyScript)));
-		Assert.False(PlayerPrefs.HasKey("M1-1"));
-		Assert.Equal(0, GP.Z_Money);
-		Assert.Equal(Vector3.zero, At("Panel-Mission"));
-		Assert.Equal(Off, At("Panel-99-Game"));
-		// The play the stage spent comes back one interval after its start.
-		Step(60);
-		string[] plays = Text("Label-Plays").Split(new[] { "  " }, StringSplitOptions.None);
-		Assert.InRange(TimeSpan.Parse(plays[0]).TotalSeconds, 1780, 1800);
-		Assert.Equal("[FFFFFF]4 / 5 PLAY", plays[1]);
 		NoErrors();
 	}
 

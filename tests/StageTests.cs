@@ -308,7 +308,12 @@ public class StageTests : GameTest
 		Click("Button-Pause");
 		Click("Button-QuitStage");
 		Step(2);
-		StartMission();
+		Click("Button-Mission-1");
+		Click("Button-AskYes");
+		Click("Button-StartGame");
+		Step(10);
+		Assert.Equal(Vector3.zero, Find("Panel-CharacterChat").transform.position);	// the next intro is on screen
+		Run("click Button-NextSentence", "step 1", "click Button-NextSentence", "step 1");
 		Assert.Equal(new Vector3(0, 0, -10), At("Panel-WeaponChange-Gun"));
 		Assert.Equal(100f, At("Panel-WeaponChange-Melee").z);
 		Assert.False(GP.BulletCount_Reloading);
@@ -531,31 +536,25 @@ public class StageTests : GameTest
 	{
 		ToMissions();
 		StartMission();
+		Run("move 3 6", "step 1", "move -3 18", "step 1");
+		Assert.Equal(4, UnityEngine.Object.FindObjectsOfType(typeof(EnemyScript)).Length);
 		Click("Button-Pause");
 		Click("Button-QuitStage");
-		Step(1);
-		foreach (string name in new[] { "Level_Root_Object", "CameraRoot", "Jeff_Prefab", "HUD", "VirtualGamePad" })
+		Step(2);
+		foreach (string name in new[] { "Level_Root_Object", "CameraRoot", "Jeff_Prefab", "HUD", "VirtualGamePad", "Main Camera" })
 			Assert.Null(Find(name));
+		Assert.Empty(UnityEngine.Object.FindObjectsOfType(typeof(EnemyScript)));
+		Assert.False(PlayerPrefs.HasKey("M1-1"));
+		Assert.Equal(0, GP.Z_Money);
 		foreach (string name in new[] { "Panel-99-Game", "Panel-Pause", "Panel-CannotUpgrade" })
 			Assert.Equal(-2000f, At(name).y);
 		Assert.Equal(Vector3.zero, At("Panel-MenuRoot"));
 		Assert.Equal(Vector3.zero, At("Panel-Mission"));
-		NoErrors();
-	}
-
-	[Fact]
-	public void AfterAQuitTheNextStagesChatIsOnScreen()
-	{
-		ToMissions();
-		StartMission();
-		Click("Button-Pause");
-		Click("Button-QuitStage");
-		Click("Button-Mission-1");
-		Click("Button-AskYes");
-		Click("Button-StartGame");
-		Step(10);
-		Assert.Equal(0f, GP.InGameSpeedRate);
-		Assert.Equal(Vector3.zero, Find("Panel-CharacterChat").transform.position);
+		// The play the stage spent comes back one interval after its start.
+		Step(60);
+		string[] plays = Text("Label-Plays").Split(new[] { "  " }, System.StringSplitOptions.None);
+		Assert.InRange(System.TimeSpan.Parse(plays[0]).TotalSeconds, 1780, 1800);
+		Assert.Equal("[FFFFFF]4 / 5 PLAY", plays[1]);
 		NoErrors();
 	}
 

@@ -219,20 +219,23 @@ public class SurvivalTests : GameTest
 	}
 
 	[Fact]
-	public void TheFirstPlayCinemaShowsItsSubtitlesAndEndsWithTheMusicBack()
+	public void TheFirstPlayUnlocksTheFirstMissionAndPlaysTheCinemaWithItsSubtitlesAndTheMusicOff()
 	{
 		Step(2);
 		Music.Play();
+		AudioListener ear = Find("PlayerPreferenceObject").GetComponent<AudioListener>();
 		Click("Button-Play");
+		Assert.Equal(101, PlayerPrefs.GetInt("StageUnlockLevel"));
 		Step(2);
 		Assert.NotNull(Find("Cinema_Root_Object"));
-		Assert.False(Music.isPlaying);
+		Assert.False(Music.isPlaying || ear.enabled);
 		Step(60);
 		Assert.Equal(Vector3.zero, At("Panel-CinemaChatRoot"));
 		Assert.Equal("The city fell in one night.", Text("Label-CinemaChat"));
 		Assert.Equal(new Color(0.2f, 0.1f, 0.1f, 1f), RenderSettings.fogColor);
 		Step(120);
 		Assert.Equal(Off, At("Panel-CinemaChatRoot"));
+		Assert.Equal("Scream", Find("Cinema_Root_Object").audio.lastPlayed.name);
 		Step(30);
 		Assert.Equal("Jeff is still out there.", Text("Label-CinemaChat"));
 		Step(120);
@@ -240,7 +243,7 @@ public class SurvivalTests : GameTest
 		Assert.Equal(Off, At("Panel-CinemaChatRoot"));
 		Step(120);
 		Assert.Equal(Vector3.zero, At("Panel-Start"));
-		Assert.True(Music.isPlaying);
+		Assert.True(Music.isPlaying && ear.enabled);
 		NoErrors();
 	}
 
