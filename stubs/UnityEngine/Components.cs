@@ -264,8 +264,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public static class Physics
@@ -282,7 +280,7 @@ namespace UnityEngine
 				if (t < 0 || t > best) continue;
 				best = t;
 				found = true;
-				hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(t), distance = t };
+				hitInfo = new RaycastHit { collider = c };
 			}
 			return found;
 		}

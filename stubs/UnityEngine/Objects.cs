@@ -105,11 +105,6 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-		public T GetComponentInChildren<T>() where T : Component
-		{
-			T[] all = transform.GetComponentsInChildren<T>();
-			return all.Length > 0 ? all[0] : null;
-		}
 
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
@@ -164,7 +159,6 @@ namespace UnityEngine
 		public Collider collider { get { return gameObject.collider; } }
 		public Component GetComponent(Type t) { return gameObject.GetComponent(t); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
 		/// <summary>Components of active objects from here down, this object first.</summary>
 		public T[] GetComponentsInChildren<T>() where T : Component
 		{
@@ -178,7 +172,6 @@ namespace UnityEngine
 			foreach (Component c in t.gameObject.components) if (c is T && !c.destroyed) found.Add((T)c);
 			foreach (Transform child in t) Collect(child, found);
 		}
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 	}
 
 	public class Behaviour : Component
@@ -190,7 +183,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
-		internal readonly List<Host.Routine> routines = new List<Host.Routine>();
 
 		public static void print(object message) { Debug.Log(message); }
 
@@ -202,10 +194,7 @@ namespace UnityEngine
 			return Host.StartRoutine(this, methodName, (IEnumerator)m.Invoke(this, args));
 		}
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartRoutine(this, null, routine); }
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Host.Routine r in routines) if (r.name == methodName) r.stopped = true;
-		}
+		public void StopCoroutine(string methodName) { Host.StopRoutines(this, methodName); }
 	}
 
 	public enum Space { World, Self }

@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static int frameCount { get; internal set; }
 	}
 
-	public enum KeyCode { None, Alpha1, Alpha2, H, Escape }
+	public enum KeyCode { None, Alpha1, Alpha2, H }
 
 	public struct Touch
 	{
@@ -153,7 +153,6 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { Ensure(); values[key] = "f" + value.ToString("R", CultureInfo.InvariantCulture); }
 		public static void SetString(string key, string value) { Ensure(); values[key] = "s" + value; }
 		public static bool HasKey(string key) { Ensure(); return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Ensure(); values.Remove(key); }
 		public static void DeleteAll() { Ensure(); values.Clear(); }
 
 		public static void Save()
