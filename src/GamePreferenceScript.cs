@@ -181,26 +181,27 @@ public class GamePreferenceScript : MonoBehaviour {
 	// Start of the current refill interval, in DateTime ticks.
 	private long playRefillTime;
 
+	// Saved values replace the starting values above; a first run keeps those.
 	void Awake () {
-		Z_Money = PlayerPrefs.GetInt("Z_Money", 0);
-		Z_Total_Exp = PlayerPrefs.GetInt("Z_Total_Exp", 0);
-		Z_Level = PlayerPrefs.GetInt("Z_Level", 1);
-		Z_Exp = PlayerPrefs.GetInt("Z_Exp", 0);
-		PlayerCanPlay_Current = PlayerPrefs.GetInt("PlayerCanPlay_Current", PlayerCanPlay_Max);
-		StageUnlockLevel = PlayerPrefs.GetInt("StageUnlockLevel", 0);
-		CinemaPlayLevel = PlayerPrefs.GetInt("CinemaPlayLevel", 0);
-		WeaponReleaseLevelCode = PlayerPrefs.GetInt("WeaponReleaseLevelCode", 0);
+		Z_Money = PlayerPrefs.GetInt("Z_Money", Z_Money);
+		Z_Total_Exp = PlayerPrefs.GetInt("Z_Total_Exp", Z_Total_Exp);
+		Z_Level = PlayerPrefs.GetInt("Z_Level", Z_Level);
+		Z_Exp = PlayerPrefs.GetInt("Z_Exp", Z_Exp);
+		PlayerCanPlay_Current = PlayerPrefs.GetInt("PlayerCanPlay_Current", PlayerCanPlay_Current);
+		StageUnlockLevel = PlayerPrefs.GetInt("StageUnlockLevel", StageUnlockLevel);
+		CinemaPlayLevel = PlayerPrefs.GetInt("CinemaPlayLevel", CinemaPlayLevel);
+		WeaponReleaseLevelCode = PlayerPrefs.GetInt("WeaponReleaseLevelCode", WeaponReleaseLevelCode);
 
-		PlayerHealthMax = PlayerPrefs.GetFloat("PlayerHealthMax", 100f);
-		PlayerHealthMaxSV = PlayerPrefs.GetFloat("PlayerHealthMaxSV", 100f);
-		PlayerPlayMaxTime = PlayerPrefs.GetFloat("PlayerPlayMaxTime", 300f);
-		PlayerPlayMaxTimeSV = PlayerPrefs.GetFloat("PlayerPlayMaxTimeSV", 300f);
-		PlayerCutDamageRate = PlayerPrefs.GetFloat("PlayerCutDamageRate", 0f);
-		PlayerCutDamageRateSV = PlayerPrefs.GetFloat("PlayerCutDamageRateSV", 0f);
+		PlayerHealthMax = PlayerPrefs.GetFloat("PlayerHealthMax", PlayerHealthMax);
+		PlayerHealthMaxSV = PlayerPrefs.GetFloat("PlayerHealthMaxSV", PlayerHealthMaxSV);
+		PlayerPlayMaxTime = PlayerPrefs.GetFloat("PlayerPlayMaxTime", PlayerPlayMaxTime);
+		PlayerPlayMaxTimeSV = PlayerPrefs.GetFloat("PlayerPlayMaxTimeSV", PlayerPlayMaxTimeSV);
+		PlayerCutDamageRate = PlayerPrefs.GetFloat("PlayerCutDamageRate", PlayerCutDamageRate);
+		PlayerCutDamageRateSV = PlayerPrefs.GetFloat("PlayerCutDamageRateSV", PlayerCutDamageRateSV);
 
-		ShowAdvertisment = LoadBool("ShowAdvertisment", true);
-		Config_CameraInvert = LoadBool("Config_CameraInvert", false);
-		hideIntroMessage = LoadBool("hideIntroMessage", true);
+		ShowAdvertisment = LoadBool("ShowAdvertisment", ShowAdvertisment);
+		Config_CameraInvert = LoadBool("Config_CameraInvert", Config_CameraInvert);
+		hideIntroMessage = LoadBool("hideIntroMessage", hideIntroMessage);
 
 		// A first run starts the refill interval now.
 		playRefillTime = long.Parse(PlayerPrefs.GetString(RefillTimeKey, System.DateTime.Now.Ticks.ToString()));
