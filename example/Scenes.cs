@@ -106,7 +106,7 @@ public static class Scenes
 	static GameObject WeaponPrefab(string name, GameObject muzzle)
 	{
 		GameObject go = Obj(name, null);
-		Add<AudioSource>(go);
+		Add<AudioSource>(go, a => a.playOnAwake = false);
 		Add<WeaponPropertyScript>(go, w =>
 		{
 			w.isMuzzled = name != "Crossbow";
@@ -253,6 +253,7 @@ public static class Scenes
 		Button<gButtonSelectUpgradeTypeScript>("Button-UpgradeWeapons", types, b => { b.MyParentPanel = types; b.TargetPanel = upWeapon; });
 		Button<gButtonSelectUpgradeTypeScript>("Button-UpgradePlayer", types, b => { b.MyParentPanel = types; b.TargetPanel = upPlayer; });
 		Button<gButtonSelectUpgradeTypeScript>("Button-UpgradeBack", upWeapon, b => { b.MyParentPanel = upWeapon; b.TargetPanel = types; });
+		Button<gButtonSelectUpgradeTypeScript>("Button-UpgradePlayerBack", upPlayer, b => { b.MyParentPanel = upPlayer; b.TargetPanel = types; });
 		GameObject upAsk = Obj("Panel-UpgradeAsk", upgrade, 0, -2000);
 		Add<gPanelUpgradeRootControlScript>(upgrade, u => { u.AskPanel = upAsk; u.QuestionLabel = Label("Label-UpgradeQuestion", upAsk); });
 		Button<gButtonUpgradePayAskScript>("Button-UpgradeYes", upAsk, b => { b.YesButton = true; b.UpgradeRootPanel = upgrade; });
@@ -392,11 +393,15 @@ public static class Scenes
 		Add<UISlider>(stamina);
 		Add<gLookStaminaParameterScript>(stamina);
 		Add<InGameParameterArriveScript>(stamina, p => p.ParentPanel = left);
-		GameObject hpBar = Obj("Bar-Health", left, 0, -40), timeBar = Obj("Bar-Timer", left, 0, -60);
-		Add<UIFilledSprite>(hpBar);
-		Add<PlayerHealthViewScript>(hpBar);
-		Add<UIFilledSprite>(timeBar);
-		Add<PlayerPlayTimeViewScript>(timeBar);
+		if (!sv)
+		{
+			// These bars divide by the story maxima; the sliders above know the survival ones.
+			GameObject hpBar = Obj("Bar-Health", left, 0, -40), timeBar = Obj("Bar-Timer", left, 0, -60);
+			Add<UIFilledSprite>(hpBar);
+			Add<PlayerHealthViewScript>(hpBar);
+			Add<UIFilledSprite>(timeBar);
+			Add<PlayerPlayTimeViewScript>(timeBar);
+		}
 		Add<gLookBulletCountScript>(Label("Label-Ammo", center));
 		Add<gLookBulletTotalScript>(Label("Label-AmmoTotal", center, "", -20));
 		Add<gLookZGoldViewScript>(Label("Label-GoldHUD", center, "", -40));
@@ -418,7 +423,7 @@ public static class Scenes
 		{
 			GameObject exp = Obj("Slider-Exp", center, 0, -60);
 			Add<UISlider>(exp);
-			Add<AudioSource>(exp);
+			Add<AudioSource>(exp, a => a.playOnAwake = false);
 			GameObject levelUp = Label("Label-LevelUp", game, "LEVEL UP!", -200), unlock = Label("Label-RegionUnlock", game, "A NEW AREA IS OPEN", -220);
 			Anim(levelUp, "DebugAnimationSaveLoad");
 			Anim(unlock, "DebugAnimationSaveLoad");
@@ -432,6 +437,7 @@ public static class Scenes
 			Add<gPanelSurvivalTutorialShowScript>(tutorial, t => t.ImageList = images);
 			Button<gButtonSurvivalGoNextImageScript>("Button-TutorialNext", tutorial, b => b.TutorialRootPanel = tutorial);
 			GameObject dead = Panel("Panel-DeadSV", root);
+			Label("Label-DeadSV", dead, "YOU ARE DEAD. 100 GOLD TO CONTINUE");
 			Button<gButtonDeadSurvivalGetItemsScript>("Button-DeadContinue", dead, b => { b.GoldValue = 100; b.MyParentPanel = dead; b.RootMenuPanel = menu; });
 		}
 
@@ -466,11 +472,11 @@ public static class Scenes
 		Add<CameraControlScript>(rig);
 		GameObject cam = Obj("Main Camera", rig, 0, 2, -3.5f);
 		cam.tag = "MainCamera";
-		Add<Camera>(cam);
+		Add<Camera>(cam, c => c.fieldOfView = 40);
 
 		GameObject jeff = Obj("Jeff_Prefab", null, 0, 1, 0);
 		Obj("RWeapon", Obj("Hips", jeff));
-		Add<AudioSource>(jeff);
+		Add<AudioSource>(jeff, a => a.playOnAwake = false);
 		Animation anim = Add<Animation>(jeff, a => a.playAutomatically = false);
 		foreach (string set in new[] { "A_", "B_" })
 			foreach (string pose in new[] { "Stand", "Crouch", "Lay" })
@@ -554,7 +560,7 @@ public static class Scenes
 		Add<ReachToGoalTriggerScript>(Trigger("Goal", level, 0, 40, 3));
 	}
 
-	/// <summary>A survival map: its gate to the other map, pickups, zombies and an area that opens at level 2.</summary>
+	/// <summary>A survival map: its gate to the other map, pickups, zombies, an area that opens at level 2, and on sv01 the exit.</summary>
 	static void Survival(string code, string gateName, string nextLevel, string nextGate, Vector3 gatePosition)
 	{
 		GameObject level = Obj("Level_Root_Object", null);
@@ -566,7 +572,10 @@ public static class Scenes
 		Add<DroppedItemPickedTriggerScript>(Trigger("Pickup-Exp", level, 4, gatePosition.z - 4), d => { d.TriggerType = DroppedItemPickedTriggerScript.TriggerEnumType.Exp; d.AddValue = 120; });
 		Add<DroppedItemPickedTriggerScript>(Trigger("Pickup-Silver", level, -4, gatePosition.z - 4), d => { d.TriggerType = DroppedItemPickedTriggerScript.TriggerEnumType.Silver; d.AddValue = 1500; });
 		Add<DroppedItemPickedTriggerScript>(Trigger("Pickup-Gold", level, 0, gatePosition.z - 8), d => { d.TriggerType = DroppedItemPickedTriggerScript.TriggerEnumType.Gold; d.AddValue = 2; });
+		Add<DroppedItemPickedTriggerScript>(Trigger("Pickup-Ammo", level, gatePosition.x + 8, gatePosition.z - 4), d => { d.TriggerType = DroppedItemPickedTriggerScript.TriggerEnumType.Bullet; d.AddValue = 20; });
 		Zombie("Zombie-1", level, 3, gatePosition.z + 8);
+		// sv01 has the way out, which ends the run with its result.
+		if (code == "SV-1") Add<ReachToGoalTriggerScript>(Trigger("Exit", level, -10, gatePosition.z, 3));
 	}
 
 	/// <summary>A cut-scene: its clip's events show and hide the subtitles, play a sound and end the scene.</summary>
@@ -575,7 +584,7 @@ public static class Scenes
 		GameObject root = Obj("Cinema_Root_Object", null);
 		GameObject cam = Obj("CinemaCamera", root);
 		Add<Camera>(cam);
-		Add<AudioSource>(root);
+		Add<AudioSource>(root, a => a.playOnAwake = false);
 		Add<Animation>(root, a => a.clip = Clip("Cinema", 6f, WrapMode.Once,
 			1f, "ShowCinemaMessage:The city fell in one night.", 2f, "SoundEffect_01", 3f, "ForceHideCinemaMessage",
 			3.5f, "ForceShowCinemaMessage:Jeff is still out there.", 5.5f, "AnimationCinemaEndFlag"));
@@ -600,7 +609,7 @@ public static class Scenes
 		GameObject player = Obj("Player", null, 0, 1, -5);
 		player.tag = "Player";
 		GameObject gun = Obj("Gun", player);
-		Add<AudioSource>(gun);
+		Add<AudioSource>(gun, a => a.playOnAwake = false);
 		GameObject bullet = Obj("Bullet", null);
 		Add<Bullet>(bullet);
 		Host.MakePrefab(bullet);

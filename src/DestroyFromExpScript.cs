@@ -16,8 +16,8 @@ public class DestroyFromExpScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Start checks Z_Level; DestroyAirBlockObject checks the live level get_Level and reports whether
-	/// it removed this object.
+	/// Start checks Z_Level and the run's level get_Level, so an area stays open after a map change;
+	/// DestroyAirBlockObject checks get_Level and reports whether it removed this object.
 	/// </summary>
 	void DestroyAirBlockObjectIn()
 	{
@@ -25,7 +25,7 @@ public class DestroyFromExpScript : MonoBehaviour {
 		{
 			if(OpenLevel >= 0)
 			{
-				if(GP_Script.Z_Level >= OpenLevel)
+				if(GP_Script.Z_Level >= OpenLevel || GP_Script.get_Level >= OpenLevel)
 				{
 					Destroy(gameObject);
 				}

@@ -14,14 +14,16 @@ public class EnemyScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A dead enemy ignores hits. Health does not go below 0. When this enemy is the player's
-	/// target, the shown target health follows.
+	/// A dead enemy ignores hits. Health does not go below 0. Each hit that lands adds its damage to
+	/// the stage's attack points. When this enemy is the player's target, the shown target health
+	/// follows.
 	/// </summary>
 	public void InjuredDamage(float damage, string attackerName){
 		if(Health <= 0){
 			return;
 		}
 
+		GP_Script.CurrentStagePoint += (int)damage;
 		Health -= damage;
 		if(Health < 0){
 			Health = 0;

@@ -181,6 +181,9 @@ public class GamePreferenceScript : MonoBehaviour {
 	// Start of the current refill interval, in DateTime ticks.
 	private long playRefillTime;
 
+	// PlayerDyNow of the last frame, so the survival death panel comes up once per death.
+	private bool prePlayerDyNow;
+
 	// Saved values replace the starting values above; a first run keeps those.
 	void Awake () {
 		Z_Money = PlayerPrefs.GetInt("Z_Money", Z_Money);
@@ -221,6 +224,12 @@ public class GamePreferenceScript : MonoBehaviour {
 			preReachToGoal = false;
 			StageClear();
 		}
+
+		// PlayerDyNow is cleared at the next stage start; a story death has no panel of its own.
+		if (PlayerDyNow && !prePlayerDyNow && nowSurvivalMode) {
+			GameObject.Find("Panel-DeadSV").transform.localPosition = Vector3.zero;
+		}
+		prePlayerDyNow = PlayerDyNow;
 	}
 
 	private void StageClear () {
@@ -331,6 +340,9 @@ public class GamePreferenceScript : MonoBehaviour {
 		Destroy(GameObject.Find("Jeff_Prefab"));
 		Destroy(HUDRoot);
 
+		// The stage load turned the music off.
+		GetComponent<GlobalAudioListenerScript>().GlobalAudioOn();
+
 		saveAllDataWithoutStage();
 	}
 
@@ -367,7 +379,7 @@ public class GamePreferenceScript : MonoBehaviour {
 			saveAllDataWithoutStage();
 		}
 
-		return -(interval - (now - playRefillTime));
+		return PlayerCanPlay_Current >= PlayerCanPlay_Max ? 0 : -(interval - (now - playRefillTime));
 	}
 
 	/// <summary>

@@ -84,6 +84,8 @@ public class StagePreferenceScript : MonoBehaviour {
 		GP_Script.canDecreaseTimer = true;
 		GP_Script.reachToGoal = false;
 		GP_Script.preReachToGoal = true;
+		GP_Script.PlayerDyNow = false;
+		GP_Script.CurrentStagePoint = 0;
 		
 		if(GP_Script.nowSurvivalMode)
 		{

@@ -27,11 +27,13 @@ public class gButtonDeadSurvivalGetItemsScript : MonoBehaviour
         }
         
         GP_Script.Z_Money -= GoldValue;
-        GP_Script.saveAllDataWithoutStage();
+        // The stage ends as the pause menu's quit ends it, which keeps the run's gains and saves.
+        GP_Script.clearStage();
 
-        // The panel is hidden by moving it far below the view. The root menu is brought to the
-        // origin before ShowMisson runs.
+        // This panel and the in-game panel are hidden by moving them far below the view. The root
+        // menu is brought to the origin before ShowMisson runs.
         MyParentPanel.transform.localPosition = new Vector3(0.0f, -2000.0f, 0.0f);
+        GameObject.Find("Panel-99-Game").transform.localPosition = new Vector3(0.0f, -2000.0f, 0.0f);
 
         RootMenuPanel.transform.localPosition = Vector3.zero;
         RootMenuPanel.GetComponent<gPanelMenuRootScript>().ShowMisson();

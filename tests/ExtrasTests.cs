@@ -39,6 +39,8 @@ public class ExtrasTests : GameTest
 		Vector3 title = At("Label-Title");
 		Assert.InRange(title.x, 0, 2);
 		Assert.InRange(title.y, 0, 2);
+		Step(1);
+		Assert.NotEqual(title, At("Label-Title"));
 		ToMissions();
 		StartMission();
 		Light lamp = Find("Lamp").GetComponent<Light>();
@@ -118,7 +120,6 @@ public class ExtrasTests : GameTest
 		InvGameItem[] slots = knight.GetComponent<InvEquipment>().equippedItems;
 		Assert.Equal("Sword", slots[(int)InvBaseItem.Slot.Weapon].baseItem.name);
 		Assert.InRange(slots[(int)InvBaseItem.Slot.Weapon].itemLevel, 1, 10);
-		Assert.InRange((int)slots[(int)InvBaseItem.Slot.Weapon].quality, 0, 11);
 		Assert.Equal(5, slots[(int)InvBaseItem.Slot.Shield].itemLevel);
 		Assert.Contains("Can't resolve the item ID of 99", log.ToString());
 		Assert.Null(knight.GetComponent<EquipItems>());

@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using UnityEngine;
 using Xunit;
@@ -14,45 +13,34 @@ public class ProgressTests : GameTest
 	static float BestTime(string[] record) { return float.Parse(record[1], CultureInfo.InvariantCulture); }
 
 	[Fact]
-	public void ReachingTheGoalPaysTheItemAndTheFirstClearAndStoresTheRecordOnce()
+	public void ReachingTheGoalPaysEachItemAndTheFirstClearStoresTheRecordOnceAndTheReplayHasNoItems()
 	{
 		ToMissions();
 		StartMission();
-		Run("move 3 6", "step 1", "move -3 14", "step 1");
+		Run("move 3 6", "step 30", "move -6 8", "step 60", "move 3 6", "step 1");
 		Assert.Equal("A noise behind the fence.\\nSomething is coming.", Text("Label-Chat"));
 		Click("Button-NextSentence");
 		Run("move 0 20", "step 1");
-		Assert.Equal(2, GP.Z_Money);
+		Assert.Equal(3, GP.Z_Money);
 		Assert.Equal(102, GP.StageUnlockLevel);
 		Assert.Equal(1, GP.AxeProperties[3]);
 		string[] record = Record("M1-1");
-		Assert.Equal("Y_N_N_N_N_N_N_N", record[0]);
-		Assert.InRange(BestTime(record), 0.01f, 2f);
+		Assert.Equal("Y_Y_N_N_N_N_N_N", record[0]);
+		Assert.InRange(BestTime(record), 0.01f, 3f);
 		Assert.Equal("1", record[2]);
 		// Back into the goal while the result counts: the clear does not run again.
 		Step(240);
 		Run("move 0 -10", "step 1", "move 0 10", "step 1");
 		Assert.NotEqual("0", Text("Label-ResultHealth"));
-		Assert.Equal(2, GP.Z_Money);
-		Assert.Equal("2 GOLD", Text("Label-GoldHUD"));
+		Assert.Equal(3, GP.Z_Money);
+		Assert.Equal("3 GOLD", Text("Label-GoldHUD"));
 		Restart();
 		ToMissions();
-		Assert.Equal(2, GP.Z_Money);
+		Assert.Equal(3, GP.Z_Money);
 		Assert.Equal(1, GP.AxeProperties[3]);
 		Click("Button-Mission-2");
 		Assert.Equal(Vector3.zero, At("Panel-Ask"));
-		NoErrors();
-	}
-
-	[Fact]
-	public void BothItemsCollectedCountAndAreGoneFromTheReplay()
-	{
-		ToMissions();
-		StartMission();
-		Run("move 3 6", "step 30", "move -6 8", "step 60", "move 3 26", "step 1");
-		Assert.Equal(3, GP.Z_Money);
-		Assert.Equal("Y_Y_N_N_N_N_N_N", Record("M1-1")[0]);
-		Click("Button-ResultBack");
+		Click("Button-AskCancel");
 		StartMission();
 		Step(30);
 		Assert.Null(Find("Item-1"));
@@ -65,12 +53,12 @@ public class ProgressTests : GameTest
 	{
 		ToMissions();
 		StartMission();
-		GP.CurrentStagePoint = 700; // nothing in the game scores attacks yet
+		Run("tap 480 377", "step 90");	// three hits of 10 kill Zombie-1
 		Run("move 0 40", "step 1");
 		Assert.Equal(Vector3.zero, At("Panel-Result"));
 		int health = ((int)GP.PlayerHealth + (int)GP.PlayerPlayTimer) * 100;
 		string[] labels = { "Label-ResultAttack", "Label-ResultHealth", "Label-ResultStage", "Label-ResultTotal" };
-		string[] final = { "700", health.ToString(), "5000", (700 + health + 5000).ToString() };
+		string[] final = { "30", health.ToString(), "5000", (30 + health + 5000).ToString() };
 		int[] first = new int[4], done = new int[4];
 		for (int frame = 1; frame <= 900; frame++)
 		{
@@ -89,6 +77,9 @@ public class ProgressTests : GameTest
 		}
 		Assert.Equal(-20, At("Icon-Gold0").z);
 		Assert.Equal(300, At("Icon-Gold1").z);
+		Click("Button-ResultBack");
+		StartMission();
+		Assert.Equal(0, GP.CurrentStagePoint);
 		NoErrors();
 	}
 
@@ -157,29 +148,6 @@ public class ProgressTests : GameTest
 		t = GP.PlayerPlayTimer;
 		Step(120);
 		Assert.Equal(t, GP.PlayerPlayTimer);
-		NoErrors();
-	}
-
-	[Fact]
-	public void PlaysRefillOneAnIntervalUpToTheMaxAndTheLabelCountsToTheNext()
-	{
-		PlayerPrefs.SetInt("PlayerCanPlay_Current", 1);
-		PlayerPrefs.SetString("PlayerCanPlay_RefillTime", DateTime.Now.AddSeconds(-3700).Ticks.ToString());
-		Restart();
-		ToMissions();
-		Assert.Equal(3, GP.PlayerCanPlay_Current);
-		string[] parts = Text("Label-Plays").Split(new[] { "  " }, StringSplitOptions.None);
-		Assert.InRange(TimeSpan.Parse(parts[0]).TotalSeconds, 1690, 1700);
-		Assert.Equal("[FFFFFF]3 / 5 PLAY", parts[1]);
-		Restart();
-		ToMissions();
-		Assert.Equal(3, GP.PlayerCanPlay_Current);
-		Assert.InRange(TimeSpan.Parse(Text("Label-Plays").Split(' ')[0]).TotalSeconds, 1680, 1700);
-		PlayerPrefs.SetInt("PlayerCanPlay_Current", 1);
-		PlayerPrefs.SetString("PlayerCanPlay_RefillTime", DateTime.Now.AddSeconds(-18000).Ticks.ToString());
-		Restart();
-		ToMissions();
-		Assert.Equal(" FULL [FFFFFF]5 / 5 PLAY", Text("Label-Plays"));
 		NoErrors();
 	}
 }

@@ -87,7 +87,7 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void AnUpgradeAsksFirstThenYesPaysTheStepAndNoReturnsUnpaid()
+	public void AnUpgradeAsksFirstThenYesPaysTheStepShowingTheNewValueAndNoReturnsUnpaid()
 	{
 		ToMissions();
 		Grant();
@@ -109,6 +109,21 @@ public class ShopTests : GameTest
 		Assert.Equal(Vector3.zero, At("Panel-UpgradeWeapon"));
 		Assert.Equal(60, GP.HandgunProperties[1]);
 		Assert.Equal(900, GP.Z_Money);
+		// The player's stats show their new values on the buttons and the stat panel.
+		Click("Button-UpgradeBack");
+		Click("Button-UpgradePlayer");
+		foreach (string up in new[] { "MaxHealth", "Stamina", "DamageCut" }) { Click("Button-Upgrade-" + up); Click("Button-UpgradeYes"); }
+		Step(60);
+		Assert.Equal("120", Text("Label-Upgrade-MaxHealth"));
+		Assert.Equal("330", Text("Label-Upgrade-Stamina"));
+		Assert.Equal("5", Text("Label-Upgrade-DamageCut"));
+		Assert.Equal("120", Text("Label-StatHealth"));
+		Assert.Equal("330", Text("Label-StatTimer"));
+		Assert.Equal("5", Text("Label-StatDamageCut"));
+		Assert.Equal(200, GP.Z_Money);
+		Click("Button-UpgradePlayerBack");
+		Assert.Equal(Vector3.zero, At("Panel-UpgradeTypes"));
+		Assert.Equal(Behind, At("Panel-UpgradePlayer"));
 		NoErrors();
 	}
 
@@ -145,26 +160,7 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void PlayerUpgradesShowTheirNewValuesOnTheButtonsAndTheStatPanel()
-	{
-		ToMissions();
-		Grant();
-		Click("Tab-Upgrade");
-		Click("Button-UpgradePlayer");
-		foreach (string up in new[] { "MaxHealth", "Stamina", "DamageCut" }) { Click("Button-Upgrade-" + up); Click("Button-UpgradeYes"); }
-		Step(60);
-		Assert.Equal("120", Text("Label-Upgrade-MaxHealth"));
-		Assert.Equal("330", Text("Label-Upgrade-Stamina"));
-		Assert.Equal("5", Text("Label-Upgrade-DamageCut"));
-		Assert.Equal("120", Text("Label-StatHealth"));
-		Assert.Equal("330", Text("Label-StatTimer"));
-		Assert.Equal("5", Text("Label-StatDamageCut"));
-		Assert.Equal(300, GP.Z_Money);
-		NoErrors();
-	}
-
-	[Fact]
-	public void ThePlaysLabelShowsInfinityFullOrTheNextPlayAndTurnsRedAtZero()
+	public void ThePlaysLabelShowsInfinityFullOrTheNextPlayTurnsRedAtZeroAndPlaysRefillOneAnInterval()
 	{
 		ToMissions();
 		Assert.Equal(" FULL [FFFFFF]5 / 5 PLAY", Text("Label-Plays"));
@@ -186,6 +182,24 @@ public class ShopTests : GameTest
 		Step(60);
 		Assert.EndsWith("  [FFFFFF]1 / 5 PLAY", Text("Label-Plays"));
 		Assert.Equal(950, GP.Z_Money);
+		// One play comes back an interval, and the saved refill time keeps the count to the next.
+		SeedPlays(1, 3700);
+		Assert.Equal(3, GP.PlayerCanPlay_Current);
+		parts = Text("Label-Plays").Split(new[] { "  " }, StringSplitOptions.None);
+		Assert.InRange(TimeSpan.Parse(parts[0]).TotalSeconds, 1690, 1700);
+		Assert.Equal("[FFFFFF]3 / 5 PLAY", parts[1]);
+		Restart();
+		ToMissions();
+		Assert.Equal(3, GP.PlayerCanPlay_Current);
+		Assert.InRange(TimeSpan.Parse(Text("Label-Plays").Split(' ')[0]).TotalSeconds, 1680, 1700);
+		// A refill that fills the count leaves no time to wait, then the label says FULL.
+		PlayerPrefs.SetInt("PlayerCanPlay_Current", 1);
+		PlayerPrefs.SetString("PlayerCanPlay_RefillTime", DateTime.Now.AddSeconds(-18000).Ticks.ToString());
+		Restart();
+		Step(2);
+		Assert.Equal("0:0:0  [FFFFFF]5 / 5 PLAY", Text("Label-Plays"));
+		ToMissions();
+		Assert.Equal(" FULL [FFFFFF]5 / 5 PLAY", Text("Label-Plays"));
 		NoErrors();
 	}
 

@@ -532,7 +532,7 @@ public class StageTests : GameTest
 	}
 
 	[Fact]
-	public void QuitClearsTheStageAndShowsTheMissionList()
+	public void QuitClearsTheStageAndShowsTheMissionListWithTheMenuMusic()
 	{
 		ToMissions();
 		StartMission();
@@ -550,6 +550,7 @@ public class StageTests : GameTest
 			Assert.Equal(-2000f, At(name).y);
 		Assert.Equal(Vector3.zero, At("Panel-MenuRoot"));
 		Assert.Equal(Vector3.zero, At("Panel-Mission"));
+		Assert.True(Find("PlayerPreferenceObject").audio.isPlaying);
 		// The play the stage spent comes back one interval after its start.
 		Step(60);
 		string[] plays = Text("Label-Plays").Split(new[] { "  " }, System.StringSplitOptions.None);

@@ -142,6 +142,24 @@ public class SurvivalTests : GameTest
 	}
 
 	[Fact]
+	public void AnAreaTheRunsLevelOpenedStaysOpenThroughAGateAndBack()
+	{
+		ToSurvival();
+		StartRun();
+		Click("Button-NextSentence");
+		PickUpAll();
+		Run("step 120", "move 0 8", "step 3");
+		Assert.NotNull(Find("Gate-B"));
+		Assert.Null(Find("AirBlock"));
+		Step(130);
+		Run("move 0 -5", "move 0 5", "step 3");
+		Assert.NotNull(Find("Gate-A"));
+		Assert.Null(Find("AirBlock"));
+		Assert.Equal(" LV:2", Text("Label-Level"));
+		NoErrors();
+	}
+
+	[Fact]
 	public void QuittingARunKeepsItsGainsInTheSavedTotals()
 	{
 		ToSurvival();
@@ -162,44 +180,63 @@ public class SurvivalTests : GameTest
 	}
 
 	[Fact]
-	public void ASurvivalClearCountsSilverGoldAndTotalOnTheResult()
+	public void WalkingIntoTheExitCountsSilverGoldAndTotalOnTheResultAndSavesThem()
 	{
 		ToSurvival();
 		StartRun();
 		Click("Button-NextSentence");
 		PickUpAll();
-		GP.reachToGoal = true;
-		Step(2);
+		Run("move -10 8", "step 2");
 		Assert.Equal(Vector3.zero, At("Panel-Result"));
 		Step(400);
 		Assert.Equal("1500", Text("Label-ResultStage"));
 		Assert.Equal("2", Text("Label-ResultHealth"));
 		Assert.Equal("3", Text("Label-ResultTotal"));
-		Assert.Equal(3, GP.Z_Money);
+		Assert.Equal(3, PlayerPrefs.GetInt("Z_Money"));
+		Assert.Equal(120, PlayerPrefs.GetInt("Z_Total_Exp"));
 		NoErrors();
 	}
 
+	/// <summary>Runs on an empty timer, which costs health, until the player dies.</summary>
+	static void Die()
+	{
+		GP.PlayerPlayTimer = 0;
+		GP.PlayerHealth = 2;
+		Click("Button-PoseUp");
+		Run("stick 0 1", "step 60", "stick 0 0", "step 1");
+	}
+
 	[Fact]
-	public void TheDeadContinueButtonTakesItsGoldOnlyWhenCoveredAndTheSpendIsSaved()
+	public void DyingShowsTheDeadPanelWhoseContinueTakesItsGoldOnlyWhenCoveredAndEndsTheRunKeepingItsGains()
 	{
 		ToSurvival();
-		Find("Panel-DeadSV").transform.localPosition = Vector3.zero;
+		StartRun();
+		Click("Button-NextSentence");
+		PickUpAll();
+		Assert.Equal(Off, At("Panel-DeadSV"));
+		Die();
+		Assert.Equal(Vector3.zero, At("Panel-DeadSV"));
 		GP.Z_Money = 99;
 		Click("Button-DeadContinue");
 		Assert.Equal(99, GP.Z_Money);
 		Assert.Equal(Vector3.zero, At("Panel-DeadSV"));
+		Assert.NotNull(Find("Level_Root_Object"));
 		GP.Z_Money = 100;
 		Click("Button-DeadContinue");
-		Assert.Equal(0, GP.Z_Money);
+		Step(2);
 		Assert.Equal(Off, At("Panel-DeadSV"));
+		Assert.Equal(Off, At("Panel-99-Game"));
 		Assert.Equal(Vector3.zero, At("Panel-MenuRoot"));
 		Assert.Equal(Vector3.zero, At("Panel-Mission"));
-		GP.Z_Money = 250;
-		Click("Button-DeadContinue");
+		foreach (string name in new[] { "Level_Root_Object", "CameraRoot", "Jeff_Prefab", "HUD" })
+			Assert.Null(Find(name));
+		Assert.Equal(3, PlayerPrefs.GetInt("Z_Money"));
+		// The next run starts alive, and its own death brings the panel again.
+		StartRun();
+		Assert.Equal(Off, At("Panel-DeadSV"));
+		Die();
+		Assert.Equal(Vector3.zero, At("Panel-DeadSV"));
 		NoErrors();
-		Restart();
-		Step(1);
-		Assert.Equal(150, GP.Z_Money);
 	}
 
 	[Fact]
@@ -219,10 +256,10 @@ public class SurvivalTests : GameTest
 	}
 
 	[Fact]
-	public void TheFirstPlayUnlocksTheFirstMissionAndPlaysTheCinemaWithItsSubtitlesAndTheMusicOff()
+	public void TheFirstPlayUnlocksTheFirstMissionAndPlaysTheCinemaWithItsSubtitlesAndTheMusicOffUntilItsEnd()
 	{
 		Step(2);
-		Music.Play();
+		Assert.True(Music.isPlaying);
 		AudioListener ear = Find("PlayerPreferenceObject").GetComponent<AudioListener>();
 		Click("Button-Play");
 		Assert.Equal(101, PlayerPrefs.GetInt("StageUnlockLevel"));
@@ -245,13 +282,16 @@ public class SurvivalTests : GameTest
 		Assert.Equal(Vector3.zero, At("Panel-Start"));
 		Assert.True(Music.isPlaying && ear.enabled);
 		NoErrors();
+		Restart();
+		Step(2);
+		Assert.True(Music.isPlaying);
 	}
 
 	[Fact]
 	public void TheSurvivalMissionCinemaUsesTheSurvivalSubtitlesAndTheLevelLoadsAfterItsEnd()
 	{
 		ToSurvival();
-		Music.Play();
+		Assert.True(Music.isPlaying);
 		Click("Tab-Mission");
 		Click("Button-Mission-1");
 		Click("Button-AskYes");

@@ -65,6 +65,8 @@ namespace UnityEngine
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip;
+		/// <summary>Plays the clip when its object wakes.</summary>
+		public bool playOnAwake = true;
 		[NonSerialized] public AudioClip lastPlayed;
 		[NonSerialized] public bool isPlaying;
 		public void Play() { isPlaying = true; lastPlayed = clip; }
