@@ -184,7 +184,7 @@ public static class Scenes
 		Button<gButtonQuitApplicationScript>("Button-QuitApp", startMenu, null);
 		GameObject title = Obj("Panel-Title", story, 0, 0, -10);
 		Add<gPanelShakeTitleScript>(Label("Label-Title", title, "TITLE"));
-		Button<gButtonPlayWithCinemaScript>("Button-Play", start, b => { b.MyParentPanel = title; b.NextPanel = start; b.CinemaSceneName = "cinema_intro"; b.CinemaLevel = 1; });
+		Button<gButtonPlayWithCinemaScript>("Button-Play", title, b => { b.MyParentPanel = title; b.NextPanel = start; b.CinemaSceneName = "cinema_intro"; b.CinemaLevel = 1; });
 	}
 
 	/// <summary>One UI root: the menu with its tabs, the mission ask and loadout, cautions, and the in-game panels.</summary>
@@ -279,9 +279,9 @@ public static class Scenes
 		GameObject toGold = Button<gButtonSelectUpgradeTypeScript>("Button-ShopGold", shopTop, b => { b.MyParentPanel = shopTop; b.TargetPanel = shopGold; });
 		GameObject shopList = Obj("Panel-ShopList", shopWeapons);
 		GameObject[] buyButtons;
-		GameObject[] shopPages = ShopPages(shopList, new[] { "Shotgun", "CrossBow", "Assault" }, SV, new[] { guns[1], guns[2], guns[3] }, new[] { 300, 500, 800 }, out buyButtons);
+		GameObject[] shopPages = ShopPages(shopList, new[] { "Shotgun", "CrossBow", "Assault", "Axe" }, SV, new[] { guns[1], guns[2], guns[3], melee[1] }, new[] { 300, 500, 800, 400 }, out buyButtons);
 		Add<gPanelListControlScript>(shopList, l => { l.UpgradeList = true; l.PanelList = shopPages; });
-		Add<gPanelLevelUnLockWeaponListScript>(shopList, u => { u.WeaponUnlockPanelList = shopPages; u.WeaponUnlockIntList = new[] { 1, 2, 3 }; });
+		Add<gPanelLevelUnLockWeaponListScript>(shopList, u => { u.WeaponUnlockPanelList = shopPages; u.WeaponUnlockIntList = new[] { 1, 2, 3, 1 }; });
 		Add<gPanelRewritePanelActiveModeScript>(shopList, r => r.ReWriteButtonList = buyButtons);
 		Button<gButtonSendNextPageScript>("Button-ShopNext", shopWeapons, b => b.MyParentPanel = shopList);
 		Button<gButtonReloadWeaponListScript>("Button-ShopReload", shopWeapons, b => { b.Active = true; b.ReloadPanel = shopPages; });

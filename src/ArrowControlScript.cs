@@ -25,11 +25,11 @@ public class ArrowControlScript : MonoBehaviour {
 	IEnumerator ShotStart()
 	{
 		transform.rotation = Quaternion.LookRotation(TGO.transform.position - transform.position);
-		transform.position = transform.forward * 0.1f;
+		transform.position += transform.forward * 0.1f;
 		
 		yield return null;
 		
-		transform.position = transform.forward * Vector3.Distance(TGO.transform.position, transform.position) * 0.2f;
+		transform.position += transform.forward * Vector3.Distance(TGO.transform.position, transform.position) * 0.2f;
 		
 		yield return null;
 		

@@ -15,6 +15,6 @@ public class InGameParameterArriveScript : MonoBehaviour {
 	void Update () {
 		// With defaults, a parent at (100,50) gives a local offset of (1.5,1.5).
 		float CameraMovedValue = ParentPanel.transform.localPosition.x + ParentPanel.transform.localPosition.y;
-		transform.localPosition = new Vector3(CameraMovedValue*VerticalMove,CameraMovedValue*HorizontalMove,0);
+		transform.localPosition = new Vector3(CameraMovedValue*HorizontalMove,CameraMovedValue*VerticalMove,0);
 	}
 }

@@ -1184,12 +1184,13 @@ public class PlayerBaseScript : MonoBehaviour {
 		// BulletCount_Empty makes LateUpdate hold the aim pose instead of shooting.
 		if(GP_Script.BulletCount_CurrentTotalNumber == 0 && GP_Script.BulletCount_RemainNumber == 0){
 			GP_Script.BulletCount_Empty = true;
-		}else if (GP_Script.BulletCount_CurrentTotalNumber < GP_Script.BulletCount_SlotNumber){
-			GP_Script.BulletCount_RemainNumber = GP_Script.BulletCount_CurrentTotalNumber;
+		}else if (GP_Script.BulletCount_CurrentTotalNumber < GP_Script.BulletCount_SlotNumber - GP_Script.BulletCount_RemainNumber){
+			// The reserve tops up the rounds still in the magazine.
+			GP_Script.BulletCount_RemainNumber += GP_Script.BulletCount_CurrentTotalNumber;
 			GP_Script.BulletCount_CurrentTotalNumber = 0;
 		}else{
+			GP_Script.BulletCount_CurrentTotalNumber -= GP_Script.BulletCount_SlotNumber - GP_Script.BulletCount_RemainNumber;
 			GP_Script.BulletCount_RemainNumber = GP_Script.BulletCount_SlotNumber;
-			GP_Script.BulletCount_CurrentTotalNumber -= GP_Script.BulletCount_SlotNumber;
 		}
 		// The flags are cleared only after the counts are updated, so a shot cannot fire against
 		// the old magazine values.

@@ -45,8 +45,7 @@ public class PlayerPoseSlideAreaScript : MonoBehaviour {
 			{
 				isMousePressing = false;
 				
-				changePoseOK = true;
-				
+				// The lifted finger's last position gives the one step, kept within 0 to 2.
 				if(MouseTouchPosition.y > tchObject.position.y)
 				{
 					poseIndex ++;
@@ -55,6 +54,7 @@ public class PlayerPoseSlideAreaScript : MonoBehaviour {
 				{
 					poseIndex --;
 				}
+				poseIndex = Mathf.Clamp(poseIndex, 0, 2);
 			}
 		}
 		else if(isMousePressing)
@@ -87,7 +87,8 @@ public class PlayerPoseSlideAreaScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Matches by fingerId, since a Touch is a per-frame value copy.
+	/// Matches by fingerId, since a Touch is a per-frame value copy; a match keeps this frame's copy
+	/// in tchObject.
 	/// </summary>
 	bool isMatchTouchObject(Touch checkObject)
     {
@@ -96,6 +97,7 @@ public class PlayerPoseSlideAreaScript : MonoBehaviour {
         {
             if (tchCheck.fingerId == checkObject.fingerId)
             {
+                tchObject = tchCheck;
                 return true;
             }
         }

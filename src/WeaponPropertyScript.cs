@@ -28,7 +28,7 @@ public class WeaponPropertyScript : MonoBehaviour {
 	
 	/// <summary>
 	/// Muzzled weapons get an effect and a sound; otherwise arrow weapons spawn the first effect
-	/// object and shoot it at the attack target.
+	/// object at the weapon and shoot it at the attack target.
 	/// </summary>
 	public void Muzzled()
 	{
@@ -42,7 +42,7 @@ public class WeaponPropertyScript : MonoBehaviour {
 			{
 				if(MuzzleEffectObjects.Length > 0)
 				{
-					GameObject arrow = Instantiate(MuzzleEffectObjects[0], Vector3.zero, Quaternion.identity) as GameObject;
+					GameObject arrow = Instantiate(MuzzleEffectObjects[0], transform.position, Quaternion.identity) as GameObject;
 					arrow.GetComponent<ArrowControlScript>().ShotArrow(gameObject, GP_Script.PlayerAttackTarget);
 				}
 			}

@@ -392,6 +392,21 @@ public class gButtonBuyWeaponScript : MonoBehaviour
                     WeaponTypeRootPanel.GetComponent<gPanelStatusScript>().panelActive = true;
                     break;
 
+                case "Axe":
+                    GP_Script.AxeProperties[3] = 1;
+                    WeaponTypeRootPanel.GetComponent<gPanelStatusScript>().panelActive = true;
+                    break;
+
+                case "Shovel":
+                    GP_Script.ShovelProperties[3] = 1;
+                    WeaponTypeRootPanel.GetComponent<gPanelStatusScript>().panelActive = true;
+                    break;
+
+                case "Bat":
+                    GP_Script.BatProperties[3] = 1;
+                    WeaponTypeRootPanel.GetComponent<gPanelStatusScript>().panelActive = true;
+                    break;
+
                 case "Famas":
                     GP_Script.FamasProperties[3] = 1;
                     WeaponTypeRootPanel.GetComponent<gPanelStatusScript>().panelActive = true;

@@ -66,7 +66,8 @@ public class gButtonPlayWithCinemaScript : MonoBehaviour
 			if(PlayCinema)
 			{
 				MyParentPanel.transform.localPosition = new Vector3(0f, -2000f, 0f);
-				StartCoroutine("LoadCinemaScene");
+				// Run on the audio listener's object: this button may sit in MyParentPanel, destroyed below.
+				AL_Script.StartCoroutine(LoadCinemaScene());
 				AL_Script.GlobalAudioOff();
 				// Stored and saved when playback starts, so this button will not start the same
 				// cinema again.
@@ -100,7 +101,7 @@ public class gButtonPlayWithCinemaScript : MonoBehaviour
 		yield return async_player;
 		yield return new WaitForSeconds(1f);
 		
-		StartCoroutine("CheckDestroyCinemaRoot");
+		AL_Script.StartCoroutine(CheckDestroyCinemaRoot());
 	}
 	
 	IEnumerator CheckDestroyCinemaRoot()

@@ -15,7 +15,7 @@ public class gPanelGoldIconControlScript : MonoBehaviour {
 	void Start(){
 		UnGoldIconList[0].transform.localPosition = new Vector3(UnGoldIconList[0].transform.localPosition.x , UnGoldIconList[0].transform.localPosition.y , -20);
 		UnGoldIconList[1].transform.localPosition = new Vector3(UnGoldIconList[1].transform.localPosition.x , UnGoldIconList[1].transform.localPosition.y , -19);
-		UnGoldIconList[2].transform.localPosition = new Vector3(UnGoldIconList[2].transform.localPosition.x , UnGoldIconList[2].transform.localPosition.y , -19);
+		UnGoldIconList[2].transform.localPosition = new Vector3(UnGoldIconList[2].transform.localPosition.x , UnGoldIconList[2].transform.localPosition.y , -18);
 	}
 		
 	IEnumerator DelayLoad(){

@@ -45,6 +45,11 @@ public class ShopTests : GameTest
 		Assert.Equal("700 GOLD", Text("Label-Gold"));
 		Assert.Equal(Vector3.zero, At("Panel-Stats-Shotgun"));
 		Assert.Equal(new Vector3(0, 0, 300), At("Panel-Buy-Shotgun"));
+		// A melee weapon is owned once bought, as a gun is.
+		Click("Button-ShopNext");
+		Click("Button-Buy-Axe");
+		Assert.Equal(1, GP.AxeProperties[3]);
+		Assert.Equal(Vector3.zero, At("Panel-Stats-Axe"));
 		NoErrors();
 	}
 
@@ -55,7 +60,7 @@ public class ShopTests : GameTest
 		for (int i = 0; i < turns; i++)
 		{
 			Click("Button-ShopNext");
-			foreach (string w in new[] { "Shotgun", "CrossBow", "Assault" }) if (At("Page-Shop-" + w) == Vector3.zero) shown.Add(w);
+			foreach (string w in new[] { "Shotgun", "CrossBow", "Assault", "Axe" }) if (At("Page-Shop-" + w) == Vector3.zero) shown.Add(w);
 		}
 		shown.Sort();
 		return string.Join(" ", shown);
@@ -67,20 +72,20 @@ public class ShopTests : GameTest
 		ToMissions();
 		Click("Tab-Shop");
 		Click("Button-ShopWeapons");
-		Assert.Equal("Shotgun Shotgun", ShopPages(2));
+		Assert.Equal("Axe Shotgun", ShopPages(2));
 		PlayerPrefs.SetInt("Z_Level", 2);
 		Restart();
 		ToMissions();
 		Click("Tab-Shop");
 		Click("Button-ShopWeapons");
-		Assert.Equal("CrossBow Shotgun", ShopPages(2));
+		Assert.Equal("Axe CrossBow Shotgun", ShopPages(3));
 		Assert.Equal(Vector3.zero, At("Panel-Buy-CrossBow"));
 		// The debug grant owns every shop weapon: the level no longer matters, each opens on its stats.
 		Click("Tab-Config");
 		Click("Button-Debug20");
 		Step(90);
 		Click("Tab-Shop");
-		Assert.Equal("Assault CrossBow Shotgun", ShopPages(3));
+		Assert.Equal("Assault Axe CrossBow Shotgun", ShopPages(4));
 		Assert.Equal(Vector3.zero, At("Panel-Stats-Assault"));
 		Assert.Equal(300, At("Panel-Buy-Assault").z);
 		NoErrors();

@@ -129,6 +129,9 @@ public class StageTests : GameTest
 		Run("stick 0 0");
 		Step(5);
 		Assert.True(Playing("B_Idle_Stand_copy"));
+		// A swipe down the pose area, lifted while the stick is held, steps its pose index once.
+		Run("touch 80 600", "step 1", "touch 80 400", "step 1", "stick 0.5 0", "step 1", "touch off", "step 1");
+		Assert.Equal(1, Find("PoseSlideArea").GetComponent<PlayerPoseSlideAreaScript>().poseIndex);
 		NoErrors();
 	}
 
@@ -222,6 +225,12 @@ public class StageTests : GameTest
 		StartWithCrossbow();
 		Assert.Equal("Crossbow(Clone)", Jeff.Weapon_R.name);
 		Run("tap 480 377");
+		for (int i = 0; i < 90 && Find("Arrow(Clone)") == null; i++) Step(1);
+		Transform arrow = Find("Arrow(Clone)").transform, target = Find("Zombie-1").transform;
+		Assert.InRange(Vector3.Distance(arrow.position, Jeff.Weapon_R.transform.position), 0.09f, 0.11f);	// leaves the bow
+		float left = Vector3.Distance(arrow.position, target.position);
+		Step(1);
+		Assert.Equal(0.8f * left, Vector3.Distance(arrow.position, target.position), 3);	// then flies a fifth of the way
 		Step(90);
 		Assert.Equal(0f, Zombie("Zombie-1").Health);
 		Transform bone = Find("Arrow(Clone)").transform.parent;

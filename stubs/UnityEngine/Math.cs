@@ -210,6 +210,7 @@ namespace UnityEngine
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
+		public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float MoveTowards(float current, float target, float maxDelta)
 		{
 			return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
